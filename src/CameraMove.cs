@@ -20,11 +20,9 @@ public class CameraMove : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Follows the player every frame whatever cameraGO holds.
-        transform.position = playerObj.transform.position + cameraOffSet;
         if (cameraGO)
         {
-
+            transform.position = playerObj.transform.position + cameraOffSet;
         }
     }
 }
