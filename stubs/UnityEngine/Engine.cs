@@ -91,7 +91,8 @@ namespace UnityEngine
             {
                 foreach (GameObject gameObject in GameObject.scene)
                 {
-                    if (gameObject.activeSelf && gameObject.tag == "MainCamera" && gameObject.GetComponent<Camera>() != null) return gameObject.GetComponent<Camera>();
+                    Camera camera = gameObject.GetComponent<Camera>();
+                    if (gameObject.activeSelf && gameObject.tag == "MainCamera" && camera != null) return camera;
                 }
                 return null;
             }

@@ -94,9 +94,14 @@ namespace UnityEngine
         List<IEnumerator> routines = new List<IEnumerator>();
         List<double> due = new List<double>();
 
+        MethodInfo Method(string methodName)
+        {
+            return GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+        }
+
         internal void Call(string methodName, params object[] args)
         {
-            MethodInfo method = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            MethodInfo method = Method(methodName);
             if (method == null) return;
             object[] given = method.GetParameters().Length == 0 ? null : args;
             method.Invoke(this, BindingFlags.DoNotWrapExceptions, null, given, null);
@@ -106,8 +111,7 @@ namespace UnityEngine
         // on with it once it is due.
         public void StartCoroutine(string methodName)
         {
-            MethodInfo method = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            IEnumerator routine = (IEnumerator)method.Invoke(this, BindingFlags.DoNotWrapExceptions, null, null, null);
+            IEnumerator routine = (IEnumerator)Method(methodName).Invoke(this, BindingFlags.DoNotWrapExceptions, null, null, null);
             routines.Add(routine);
             due.Add(Time.now);
             Resume(routines.Count - 1);

@@ -59,8 +59,9 @@ namespace UnityEngine
                 {
                     Collider collider = component as Collider;
                     if (collider == null || !collider.enabled) continue;
-                    Vector3 min = collider.bounds.min;
-                    Vector3 max = collider.bounds.max;
+                    Bounds bounds = collider.bounds;
+                    Vector3 min = bounds.min;
+                    Vector3 max = bounds.max;
                     if (low.x <= max.x && min.x <= high.x && low.y <= max.y && min.y <= high.y && low.z <= max.z && min.z <= high.z) return true;
                 }
             }
