@@ -62,7 +62,7 @@ public class baseHero3D : MonoBehaviour
 
         //Esto es la rotación, no la moví para que no se mueva solo
         Vector3 heading = Vector3.Normalize((rightMovement + upMovement));
-        transform.forward = heading;
+        if (heading != Vector3.zero) transform.forward = heading;
 
         //Este es el que finalmente me mueve al personaje
         transform.position += rightMovement;

@@ -61,7 +61,7 @@ public class hero3D : MonoBehaviour
     }
     private void Move()
     {
-        anim.SetBool("walk", true);
+        anim.SetBool("walk", Input.GetAxis("Horizontal") != 0 || Input.GetAxis("Vertical") != 0);
         //Esto solo es para mover en el eje XZ
         Vector3 dir = new Vector3(Input.GetAxis("Horizontal"), 0, Input.GetAxis("Vertical"));
         
@@ -71,7 +71,7 @@ public class hero3D : MonoBehaviour
 
         //Esto es la rotación, no la moví para que no se mueva solo
         Vector3 heading = Vector3.Normalize((rightMovement + upMovement));
-        transform.forward = heading;
+        if (heading != Vector3.zero) transform.forward = heading;
 
         //Este es el que finalmente me mueve al personaje
         transform.position += rightMovement;
@@ -81,7 +81,7 @@ public class hero3D : MonoBehaviour
     bool IsGrounded()
     {
         // Update always calls this first, so both flags are cleared each frame, and Move sets walk
-        // again while a key is held.
+        // again while a direction is held.
         anim.SetBool("jump", false);
         anim.SetBool("walk", false);
         return Physics.CheckCapsule(col.bounds.center, new Vector3(col.bounds.center.x, col.bounds.min.y, col.bounds.center.z), col.radius * .9f, (int)ground);

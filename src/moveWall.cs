@@ -23,7 +23,8 @@ public class moveWall : MonoBehaviour
     }
     void OnTriggerStay(Collider col)
     {
-        // Every physics step a Player or box stays inside the trigger, sinking is switched on.
-        if (col.gameObject.tag == "Player" || col.gameObject.tag == "box") wallMove = true;
+        // Every physics step a Player or box stays inside the trigger, sinking is switched on until
+        // the wall is below y = -6.
+        if ((col.gameObject.tag == "Player" || col.gameObject.tag == "box") && wall.transform.position.y >= -6) wallMove = true;
     }
 }

@@ -176,9 +176,11 @@ public class JobTests
         Engine.Step(0.5f);
         Near(new Vector3(2, 0.5f, -2), player.transform.position);
         Near(new Vector3(0, 0, -1), player.transform.forward);
+        Input.SetAxis("Horizontal", 0);
         Input.PressKey(KeyCode.Space);
         Engine.Step(0.02f);
         Near(new Vector3(0, 6, 0), player.GetComponent<Rigidbody>().velocity);
+        Near(new Vector3(0, 0, -1), player.transform.forward);
     }
 
     [Fact]
@@ -194,6 +196,10 @@ public class JobTests
         Near(new Vector3(0, -50, 0), Physics.gravity);
         Assert.True(animator.GetBool("walk") && animator.GetBool("jump"));
         Input.SetAxis("Horizontal", 0);
+        Input.PressKey(KeyCode.Space);
+        Engine.Step(0.1f);
+        Assert.False(animator.GetBool("walk"));
+        Near(new Vector3(1, 0, 0), player.transform.forward);
         Engine.Step(0.1f);
         Assert.False(animator.GetBool("walk") || animator.GetBool("jump"));
     }
