@@ -37,13 +37,13 @@ public class heroMove : MonoBehaviour
         {
             // Uses the 2D gravity setting, e.g. with -9.81 and fmulty 2.5, velocity.y drops 24.5
             // more per second while falling.
-            rig.velocity += Vector3.up * Physics2D.gravity.y * (fmulty * 1) * Time.deltaTime;
+            rig.velocity += Vector3.up * Physics2D.gravity.y * fmulty * Time.deltaTime;
         }
         else if (rig.velocity.y > 0 && !Input.GetButton("Jump"))
         {
             // Rising without Jump held pulls down by lmulty times gravity, which cuts the jump
             // short.
-            rig.velocity += Vector3.up * Physics2D.gravity.y * (lmulty * 1) * Time.deltaTime;
+            rig.velocity += Vector3.up * Physics2D.gravity.y * lmulty * Time.deltaTime;
         }
 
     }
