@@ -45,6 +45,6 @@ public class hero : MonoBehaviour
     {
         // A capsule from the collider centre down to its bottom, at 90% of the radius, is tested
         // against groundLayers only.
-        return Physics.CheckCapsule(col.bounds.center, new Vector3(col.bounds.center.x, col.bounds.min.y, col.bounds.center.z), col.radius * .9f, (int)groundLayers);
+        return Physics.CheckCapsule(col.bounds.center, new Vector3(col.bounds.center.x, col.bounds.min.y, col.bounds.center.z), col.radius * .9f, groundLayers);
     }
 }

@@ -84,7 +84,7 @@ public class hero3D : MonoBehaviour
         // again while a direction is held.
         anim.SetBool("jump", false);
         anim.SetBool("walk", false);
-        return Physics.CheckCapsule(col.bounds.center, new Vector3(col.bounds.center.x, col.bounds.min.y, col.bounds.center.z), col.radius * .9f, (int)ground);
+        return Physics.CheckCapsule(col.bounds.center, new Vector3(col.bounds.center.x, col.bounds.min.y, col.bounds.center.z), col.radius * .9f, ground);
     }
 
 
