@@ -62,15 +62,12 @@ public class hero3D : MonoBehaviour
     private void Move()
     {
         anim.SetBool("walk", Input.GetAxis("Horizontal") != 0 || Input.GetAxis("Vertical") != 0);
-        //Esto solo es para mover en el eje XZ
-        Vector3 dir = new Vector3(Input.GetAxis("Horizontal"), 0, Input.GetAxis("Vertical"));
-        
         //Estos son los que me llevan a ambos extremos del eje XZ
         Vector3 rightMovement = right * speed * Time.deltaTime * Input.GetAxis("Horizontal");
         Vector3 upMovement = forward * speed * Time.deltaTime * Input.GetAxis("Vertical");
 
         //Esto es la rotación, no la moví para que no se mueva solo
-        Vector3 heading = Vector3.Normalize((rightMovement + upMovement));
+        Vector3 heading = Vector3.Normalize(rightMovement + upMovement);
         if (heading != Vector3.zero) transform.forward = heading;
 
         //Este es el que finalmente me mueve al personaje
