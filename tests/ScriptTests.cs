@@ -6,10 +6,10 @@ using Xunit;
 // The stand-in's scene, input and time are static.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Each job of ../shared/jobs.md, run as the host runs it, then the rules its branches rest on.
-public class JobTests
+// Each script's purpose, run as the host runs it, then the rules its branches rest on.
+public class ScriptTests
 {
-    public JobTests()
+    public ScriptTests()
     {
         SceneManager.LoadScene("Test");
         Input.SetAxis("Horizontal", 0);
